@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Runs its scoring on Start. It credits one target hit and 150 headshot points, then hides the
+/// hitmarker and headshot message after 0.5 s.
+/// </summary>
+public class hitheadm16 : MonoBehaviour {
+	GameObject ScoreManager;
+	GameObject Hitmarker;
+	GameObject GameCanvas;
+	public void Start(){	
+		Hitmarker = GameObject.FindWithTag ("Hit");
+		// The object tagged "scoremanagerRange" must carry AssaultrifleChallenge.
+		ScoreManager = GameObject.FindWithTag ("scoremanagerRange");
+		GameCanvas = GameObject.FindWithTag ("GameCanvas");
+		score ();
+	}
+	
+	public void score(){
+		ScoreManager.GetComponent<AssaultrifleChallenge> ().hittarget (1);
+		ScoreManager.GetComponent<AssaultrifleChallenge>().addHeadshotscore(150);
+		ScoreFlash.Push("+ 150");
+		StartCoroutine(Example());
+	}
+	IEnumerator Example() {
+		yield return new WaitForSeconds(0.5f);
+		Hitmarker.GetComponent<RawImage> ().enabled = false;
+		GameCanvas.GetComponent<headmsg> ().hidehdshotMsgs ();
+	}
+}
