@@ -45,12 +45,13 @@ namespace UnityEngine
 
         public static void DeleteKey(string key)
         {
-            Values.Remove(key);
-            Save();
+            if (Values.Remove(key)) Save();
         }
 
+        /// <summary>Writes the file only when the value changes, as scripts may set the same value every frame.</summary>
         static void Set(string key, string value)
         {
+            if (Values.GetValueOrDefault(key) == value) return;
             Values[key] = value;
             Save();
         }
