@@ -15,7 +15,7 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args)
         {
-            calls.Add(methodName + "(" + string.Join(", ", args) + ")");
+            Call<AndroidJavaObject>(methodName, args);
             if (methodName == "startActivity")
                 Console.WriteLine("startActivity " + args[0] + ":" + Environment.NewLine + "  " + string.Join(Environment.NewLine + "  ", ((AndroidJavaObject)args[0]).calls));
         }
