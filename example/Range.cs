@@ -138,7 +138,6 @@ public class Range
     {
         if (!gun.activeInHierarchy) return;
         var shot = UnityEngine.Object.Instantiate(bullet, gun.transform.position, gun.transform.rotation).GetComponent<AS_Bullet>();
-        shot.pointShoot = gun.transform.position;
         var target = targets.FirstOrDefault(t => t.activeInHierarchy);
         if (part != null && target != null)
             part(target).OnHit(new RaycastHit { point = target.transform.position }, shot);

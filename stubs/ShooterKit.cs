@@ -2,11 +2,7 @@
 // the members the game's scripts call. The kit's hit sound is printed, as there is no audio here.
 using UnityEngine;
 
-public class AS_Bullet : MonoBehaviour
-{
-    /// <summary>Where the bullet was fired from.</summary>
-    public Vector3 pointShoot;
-}
+public class AS_Bullet : MonoBehaviour { }
 
 public class AS_BulletHiter : MonoBehaviour
 {

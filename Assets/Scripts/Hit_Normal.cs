@@ -18,12 +18,10 @@ void Start(){
 public override void OnHit(RaycastHit hit, AS_Bullet bullet)
 	{
 	
-		float dist = Vector3.Distance(bullet.pointShoot, hit.point);
-
 			AddAudio(hit.point);
 		
 		Hitmarker.GetComponent<RawImage> ().enabled = true;
-		GameObject obj = Instantiate(bodyhit, transform.position, transform.rotation) as GameObject;
+		Instantiate(bodyhit, transform.position, transform.rotation);
 		
 			base.OnHit(hit, bullet);
 		target.SetActive (false);

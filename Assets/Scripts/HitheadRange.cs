@@ -20,13 +20,11 @@ public GameObject target = null;
 	public override void OnHit(RaycastHit hit, AS_Bullet bullet)
 	{
 		
-		float dist = Vector3.Distance(bullet.pointShoot, hit.point);
-		
 			AddAudio(hit.point);
 
 		Hitmarker.GetComponent<RawImage> ().enabled = true;
 		GameCanvas.GetComponent<headmsg> ().hdshotMsgs ();
-		GameObject obj = Instantiate(headhit, transform.position, transform.rotation) as GameObject;
+		Instantiate(headhit, transform.position, transform.rotation);
 		
 		base.OnHit(hit, bullet);
 		target.SetActive(false);
