@@ -22,9 +22,9 @@ public class hitheadm16 : MonoBehaviour {
 		ScoreManager.GetComponent<AssaultrifleChallenge> ().hittarget (1);
 		ScoreManager.GetComponent<AssaultrifleChallenge>().addHeadshotscore(150);
 		ScoreFlash.Push("+ 150");
-		StartCoroutine(Example());
+		StartCoroutine(hideHitmarkerAndMessage());
 	}
-	IEnumerator Example() {
+	IEnumerator hideHitmarkerAndMessage() {
 		yield return new WaitForSeconds(0.5f);
 		Hitmarker.GetComponent<RawImage> ().enabled = false;
 		GameCanvas.GetComponent<headmsg> ().hidehdshotMsgs ();

@@ -20,13 +20,13 @@ public class hitheadpistol : MonoBehaviour {
 		ScoreManager.GetComponent<pistolchallenge> ().hittarget (1);
 		ScoreManager.GetComponent<pistolchallenge>().addHeadshotscore(150);
 		ScoreFlash.Push("+ 150");
-		StartCoroutine(Example());
+		StartCoroutine(hideHitmarkerAndMessage());
 	}
 
 	/// <summary>
 	/// This runs on this object, so destroying it within 0.5 s leaves the hitmarker shown.
 	/// </summary>
-	IEnumerator Example() {
+	IEnumerator hideHitmarkerAndMessage() {
 		yield return new WaitForSeconds(0.5f);
 		Hitmarker.GetComponent<RawImage> ().enabled = false;
 		GameCanvas.GetComponent<headmsg> ().hidehdshotMsgs ();

@@ -21,10 +21,10 @@ public class hitheadshotgun : MonoBehaviour {
 		ScoreManager.GetComponent<shotgunchallenge> ().hittarget (1);
 		ScoreManager.GetComponent<shotgunchallenge>().addHeadshotscore(150);
 		ScoreFlash.Push("+ 150");
-		StartCoroutine(Example());
+		StartCoroutine(hideHitmarkerAndMessage());
 	}
 
-	IEnumerator Example() {
+	IEnumerator hideHitmarkerAndMessage() {
 		yield return new WaitForSeconds(0.5f);
 		Hitmarker.GetComponent<RawImage> ().enabled = false;
 		GameCanvas.GetComponent<headmsg> ().hidehdshotMsgs ();

@@ -21,9 +21,9 @@ public class hitheadsniper : MonoBehaviour {
 		ScoreManager.GetComponent<sniperchallenge> ().hittarget (1);
 		ScoreManager.GetComponent<sniperchallenge>().addHeadshotscore(150);
 		ScoreFlash.Push("+ 150");
-		StartCoroutine(Example());
+		StartCoroutine(hideHitmarkerAndMessage());
 	}
-	IEnumerator Example() {
+	IEnumerator hideHitmarkerAndMessage() {
 		yield return new WaitForSeconds(0.5f);
 		Hitmarker.GetComponent<RawImage> ().enabled = false;
 		GameCanvas.GetComponent<headmsg> ().hidehdshotMsgs ();

@@ -33,7 +33,7 @@ public class hitnormalpistol : MonoBehaviour
         ScoreManager.GetComponent<pistolchallenge>().hittarget(1);
         ScoreManager.GetComponent<pistolchallenge>().addscore(50);
         ScoreFlash.Push("+ 50");
-        StartCoroutine(Example());
+        StartCoroutine(hideHitmarker());
 
 
     }
@@ -41,7 +41,7 @@ public class hitnormalpistol : MonoBehaviour
     /// <summary>
     /// Runs on this object, so destroying it within 0.5 s leaves the marker shown.
     /// </summary>
-    IEnumerator Example()
+    IEnumerator hideHitmarker()
     {
         yield return new WaitForSeconds(0.5f);
 
