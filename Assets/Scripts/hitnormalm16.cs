@@ -48,8 +48,6 @@ public class hitnormalm16 : MonoBehaviour
 
         
         Hitmarker.GetComponent<RawImage>().enabled = false;
-
-        Hitmarker.GetComponent<RawImage>().enabled = false;
     }
 
 

@@ -48,8 +48,6 @@ public class hitnormalpistol : MonoBehaviour
 
         
         Hitmarker.GetComponent<RawImage>().enabled = false;
-
-        Hitmarker.GetComponent<RawImage>().enabled = false;
     }
 
 

@@ -48,8 +48,6 @@ public class hitnormalshotgun : MonoBehaviour
 
         
         Hitmarker.GetComponent<RawImage>().enabled = false;
-
-        Hitmarker.GetComponent<RawImage>().enabled = false;
     }
 
 
