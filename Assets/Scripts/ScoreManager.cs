@@ -13,11 +13,11 @@ public class ScoreManager : UnityEngine.MonoBehaviour
     {
         // Counts are stored as floats. A missing key reads as 0, so a first run starts every count
         // at zero.
-        HeadShots = ((int)(UnityEngine.PlayerPrefs.GetFloat("HeadShots")));
-        BodyShots = ((int)(UnityEngine.PlayerPrefs.GetFloat("BodyShots")));
-        TotallKills = ((int)(UnityEngine.PlayerPrefs.GetFloat("TotallKills")));
-        BulletsUsed = ((int)(UnityEngine.PlayerPrefs.GetFloat("BulletsUsed")));
-        Trapsfound = ((int)(UnityEngine.PlayerPrefs.GetFloat("Trapsfound")));
+        HeadShots = (int)UnityEngine.PlayerPrefs.GetFloat("HeadShots");
+        BodyShots = (int)UnityEngine.PlayerPrefs.GetFloat("BodyShots");
+        TotallKills = (int)UnityEngine.PlayerPrefs.GetFloat("TotallKills");
+        BulletsUsed = (int)UnityEngine.PlayerPrefs.GetFloat("BulletsUsed");
+        Trapsfound = (int)UnityEngine.PlayerPrefs.GetFloat("Trapsfound");
     }
 
     /// <summary>
@@ -69,10 +69,10 @@ public class ScoreManager : UnityEngine.MonoBehaviour
         UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.MiddleLeft;
         UnityEngine.GUI.skin.label.fontSize = 20;
         // Labels are 40 px apart from y=100: kills, body shots, head shots, bullets, traps.
-        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 180, 300, 40), ("HEADSHOTS " + HeadShots));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 140, 300, 40), ("BODYSHOTS " + BodyShots));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 100, 300, 40), ("KILLS " + TotallKills));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 220, 300, 40), ("BULLETS FIRED " + BulletsUsed));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 260, 300, 40), ("JUNGLE TRAPS FOUND " + Trapsfound));
+        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 180, 300, 40), "HEADSHOTS " + HeadShots);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 140, 300, 40), "BODYSHOTS " + BodyShots);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 100, 300, 40), "KILLS " + TotallKills);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 220, 300, 40), "BULLETS FIRED " + BulletsUsed);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(20, 260, 300, 40), "JUNGLE TRAPS FOUND " + Trapsfound);
     }
 }
