@@ -17,7 +17,7 @@ public class RangeTests : Scene
     }
 
     [Fact]
-    public void J1_StartShowsTheGameplayAndTheSavedBestAndStartsTheTimer()
+    public void StartShowsTheGameplayAndTheSavedBestAndStartsTheTimer()
     {
         PlayerPrefs.SetInt("BestScorePistol", 120);
         var range = Play("pistol", "wait 2");
@@ -33,14 +33,14 @@ public class RangeTests : Scene
     }
 
     [Fact]
-    public void J2_EachBulletCountsOneShot()
+    public void EachBulletCountsOneShot()
     {
         var range = Play("shotgun", "fire", "start", "fire", "fire");
         Assert.Equal("2", Text(range.challenge, "bulletsfiredText"));
     }
 
     [Fact]
-    public void J3_BodyHitScoresFiftyAndHidesTheHitmarkerAfterHalfASecond()
+    public void BodyHitScoresFiftyAndHidesTheHitmarkerAfterHalfASecond()
     {
         var range = Play("rifle", "start", "fire body");
         Assert.Contains("hit sound at (-4, 1, 25)", output.ToString());
@@ -55,7 +55,7 @@ public class RangeTests : Scene
     }
 
     [Fact]
-    public void J4_HeadShotScoresOneFiftyAndShowsTheMessageForHalfASecond()
+    public void HeadShotScoresOneFiftyAndShowsTheMessageForHalfASecond()
     {
         var range = Play("sniper", "start", "fire head");
         Assert.Contains("ScoreFlash: + 150", output.ToString());
@@ -71,7 +71,7 @@ public class RangeTests : Scene
     [InlineData("shotgun", "Shotgun")]
     [InlineData("rifle", "Assaultrifle")]
     [InlineData("sniper", "Sniper")]
-    public void J5_RoundEndsWithResultsAndKeepsTheBestOfAllRounds(string weapon, string key)
+    public void RoundEndsWithResultsAndKeepsTheBestOfAllRounds(string weapon, string key)
     {
         var range = Play(weapon, "start", "fire body", "fire head", "fire", "wait 1");
         Assert.Equal("Time Left:298", Text(range.challenge, "timer"));
@@ -100,7 +100,7 @@ public class RangeTests : Scene
     }
 
     [Fact]
-    public void J6_ResetClearsTheSavedBestForTheNextRound()
+    public void ResetClearsTheSavedBestForTheNextRound()
     {
         PlayerPrefs.SetInt("BestScoreShotgun", 300);
         Play("shotgun", "reset");
@@ -109,7 +109,7 @@ public class RangeTests : Scene
     }
 
     [Fact]
-    public void J8_MusicAndItsButtonsSwap()
+    public void MusicAndItsButtonsSwap()
     {
         var range = Play("pistol", "music off");
         Assert.Equal((false, false, true), (range.music.Music.activeSelf, range.music.MusicOff.activeSelf, range.music.MusicOn.activeSelf));
@@ -118,7 +118,7 @@ public class RangeTests : Scene
     }
 
     [Fact]
-    public void J9_ShareStartsASendIntentWithTheSubjectAndText()
+    public void ShareStartsASendIntentWithTheSubjectAndText()
     {
         Play("sniper", "share");
         Assert.Contains("startActivity android.content.Intent:\n  setAction(android.intent.action.SEND)\n  setType(text/plain)\n  putExtra(android.intent.extra.SUBJECT, Real Gun Shooting Range)\n  putExtra(android.intent.extra.TEXT, PLAY THIS AWESOME", output.ToString().Replace("\r", ""));

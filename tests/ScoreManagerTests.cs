@@ -4,7 +4,7 @@ using Xunit;
 public class ScoreManagerTests : Scene
 {
     [Fact]
-    public void J7_CareerCountsLoadRiseAfterTheirWaitAndDraw()
+    public void CareerCountsLoadRiseAfterTheirWaitAndDraw()
     {
         PlayerPrefs.SetFloat("HeadShots", 4);
         PlayerPrefs.SetFloat("Trapsfound", 2);
