@@ -20,7 +20,7 @@ public abstract class Scene : IDisposable
 
     protected static void Frames(int count)
     {
-        for (; count > 0; count--) Engine.Frame(0.1f);
+        for (; count > 0; count--) Engine.Frame(Range.FrameLength);
     }
 
     public void Dispose()
