@@ -6,7 +6,7 @@ public class addsniperbullet : MonoBehaviour {
 
     public void Start()
     {
-        // Needs shotgunchallenge's sibling sniperchallenge on the scoremanagerRange-tagged object.
+        // Needs sniperchallenge on the scoremanagerRange-tagged object.
         ScoreManager = GameObject.FindWithTag("scoremanagerRange");
         score();
     }
